@@ -1,0 +1,48 @@
+using System;
+
+namespace Agilent.B1500.Logging.ServiceInterface
+{
+	/// <summary>
+	/// Exposes the source reading ability.
+	/// </summary>
+	public interface ILogReader
+	{
+		#region Functions
+
+		/// <summary>
+		/// Reads all records starting with the first.
+		/// </summary>
+		/// <returns>Array of <see cref="LogRecord"/> objects that were read.</returns>
+		/// <exception cref="System.TimeoutException">Tried to open the log too long without success</exception>
+		[System.Obsolete()]
+		LogRecord[] Read();
+
+		/// <summary>
+		/// Reads all records starting with the first.
+		/// </summary>
+		/// <param name="timeout">How long to wait for log availability.</param>
+		/// <returns>Array of <see cref="LogRecord"/> objects that were read.</returns>
+		/// <exception cref="System.TimeoutException">Tried to open the log too long without success</exception>
+		LogRecord[] Read(TimeSpan timeout);
+
+		/// <summary>
+		/// Reads a specified number of records starting with a specified one.
+		/// </summary>
+		/// <param name="offset">Where to start reading.</param>
+		/// <param name="count">How many records to read.</param>
+		/// <returns>Array of <see cref="LogRecord"/> objects that were read.</returns>
+		LogRecord[] ReadFrom(LogRecord offset, int count);
+
+		/// <summary>
+		/// Reads all records starting with the last one.
+		/// </summary>
+		/// <returns>Array of <see cref="LogRecord"/> objects that were read.</returns>
+		LogRecord[] ReadToEnd();
+
+		/// <summary>
+		/// Closes the current reader, and releases any system resources associated with the reader.
+		/// </summary>
+		void Close();
+		#endregion
+	}
+}
