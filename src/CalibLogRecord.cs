@@ -37,7 +37,7 @@ namespace Agilent.B1500.Logging.ServiceInterface
 			this.issuedTime           = DateTime.Now;
 			// The message is cloned so later changes to the caller's NlsMessage do not alter this
 			// record; a null message becomes an empty NlsMessage, never null.
-			this.nlsMessage           = ((object) nlsMessage == null) ? new NlsMessage() : (NlsMessage) nlsMessage.Clone();
+			this.nlsMessage           = (nlsMessage == null) ? new NlsMessage() : (NlsMessage) nlsMessage.Clone();
 			// A null tag is stored as an empty string, so Tag never returns null through this
 			// constructor or the setter.
 			this.tag                  = (tag        == null) ?    string.Empty :                  tag;
@@ -71,7 +71,7 @@ namespace Agilent.B1500.Logging.ServiceInterface
 			this.issuedTime           = x.issuedTime;
 			// The message is cloned so the copy and the source do not share one NlsMessage; a null
 			// message stays null here rather than becoming an empty one.
-			this.nlsMessage           = ((object) x.nlsMessage == null) ? null : (NlsMessage) x.nlsMessage.Clone();
+			this.nlsMessage           = (x.nlsMessage == null) ? null : (NlsMessage) x.nlsMessage.Clone();
 			this.tag                  = x.tag;
 		}
 		#endregion
@@ -130,7 +130,7 @@ namespace Agilent.B1500.Logging.ServiceInterface
 			get {return nlsMessage;}
 			// A null value is replaced by an empty NlsMessage, but a non-null value is stored as
 			// given, not cloned, so the caller keeps a shared reference.
-			set {nlsMessage = ((object) value == null) ? new NlsMessage() : value;}
+			set {nlsMessage = (value == null) ? new NlsMessage() : value;}
 		}
 
 		/// <summary>

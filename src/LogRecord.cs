@@ -38,7 +38,7 @@ namespace Agilent.B1500.Logging.ServiceInterface
 			this.issuedTime      = DateTime.Now;
 			// The message is cloned so later changes to the caller's NlsMessage do not alter this
 			// record; a null message becomes an empty NlsMessage.
-			this.nlsMessage      = ((object) nlsMessage == null) ? new NlsMessage() : (NlsMessage) nlsMessage.Clone();
+			this.nlsMessage      = (nlsMessage == null) ? new NlsMessage() : (NlsMessage) nlsMessage.Clone();
 			this.tag             = (tag        == null) ?    string.Empty :                  tag;
 		}
 	
@@ -123,7 +123,7 @@ namespace Agilent.B1500.Logging.ServiceInterface
 			get {return nlsMessage;}
 			// A null value is replaced by an empty NlsMessage, but a non-null value is stored
 			// without cloning, so the caller keeps a shared reference.
-			set {nlsMessage = ((object) value == null) ? new NlsMessage() : value;}
+			set {nlsMessage = (value == null) ? new NlsMessage() : value;}
 		}
 
 		/// <summary>
